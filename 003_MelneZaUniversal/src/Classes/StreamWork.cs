@@ -12,6 +12,9 @@ namespace MelneZa.Universal.Classes{
 		/// </summary>
 		public enum Versions : int{
 			v002 = 2,
+			// Further names of the same layout, used by the stored classes and the tests.
+			MRU = v002,
+			V20 = v002,
 		};
 
 		public abstract void WriteUint(uint value);
