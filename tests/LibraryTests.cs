@@ -1,0 +1,146 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using MelneZa.Universal.Classes;
+using Xunit;
+
+namespace Tests
+{
+	public class LibraryTests
+	{
+		[Fact]
+		public void StreamWork2KeepsItsLayoutAndNullMarkers()
+		{
+			MemoryStream stream = new MemoryStream();
+			StreamWork s = StreamWork.Create(StreamWork.Versions.MRU, stream);
+			s.WriteInt(0);
+			Assert.Equal(new byte[] { 0xFF, 0xFF, 0xFF, 0x7F }, stream.ToArray());
+
+			DateTime when = new DateTime(2020, 2, 3, 4, 5, 6);
+			s.WriteString(null);
+			s.WriteString("");
+			s.WriteString("Hi");
+			s.WriteMemoryStream(null);
+			s.WriteDateTime(when);
+			s.WriteBool(true);
+
+			StreamWork r = StreamWork.Create(StreamWork.Versions.V20, stream);
+			r.Seek(4);
+			Assert.Null(r.ReadString());
+			Assert.Equal("", r.ReadString());
+			Assert.Equal("Hi", r.ReadString());
+			Assert.Null(r.ReadMemoryStream());
+			Assert.Equal(when, r.ReadDateTime());
+			Assert.True(r.ReadBool());
+			Assert.Equal(stream.Length, r.Position);
+		}
+
+		[Fact]
+		public void KeysRecognizerPutsModifiersFirstAndNamesSides()
+		{
+			// Shift + Control + A as the keyboard reports it: generic and left codes, ascending.
+			ArrayList keys = KeysRecognizer.ToArrayList(new int[] { 16, 17, 65, 160, 162 });
+			Assert.Equal("Left Shift + Left Control + A", KeysRecognizer.RecognizeToString(keys));
+			Assert.Equal(new int[] { 16, 17, 65, 160, 162 }, (int[])keys.ToArray(typeof(int)));
+
+			ArrayList alt = KeysRecognizer.ToArrayList(new int[] { 18, 112, 165 });
+			Assert.Equal("Right Alt + F1", KeysRecognizer.RecognizeToString(alt));
+			Assert.Equal("Undefined", KeysRecognizer.RecognizeToString(new ArrayList()));
+		}
+
+		[Fact]
+		public void XMLSimpleWorkReadsBackEachType()
+		{
+			XMLSimpleWork xml = new XMLSimpleWork();
+			xml.Load(Path.Combine(Path.GetTempPath(), "no-such-settings.xml"));
+			xml.set("Text", "hello");
+			xml.set("Flag", false);
+			xml.set("Count", (ulong)42);
+			xml.set("Amount", 1.5m);
+			MemoryStream stream = new MemoryStream();
+			Assert.Equal(tse.OK, xml.Save(stream));
+
+			XMLSimpleWork again = new XMLSimpleWork();
+			stream.Position = 0;
+			again.Load(stream);
+			Assert.Equal("hello", again.get("Text", ""));
+			Assert.Equal(false, again.get("Flag", true));
+			Assert.Equal((ulong)42, again.get("Count", (ulong)0));
+			Assert.Equal(1.5m, again.get("Amount", 0m));
+			Assert.Equal(new DateTime(55), again.get("When", DateTime.Now));
+			Assert.Throws<Exception>(() => again.get("Other", 1));
+		}
+
+		[Fact]
+		public void TseResKeepsTheLastError()
+		{
+			ushort result = tse.OK;
+			tse.res(ref result, tse.OK);
+			Assert.Equal(tse.OK, result);
+			tse.res(ref result, tse.TSE_FILE_ACCESS_DENIED);
+			tse.res(ref result, tse.OK);
+			Assert.Equal(tse.TSE_FILE_ACCESS_DENIED, result);
+			tse.res(ref result, tse.NOT_EXISTS);
+			Assert.Equal(tse.NOT_EXISTS, result);
+		}
+
+		[Fact]
+		public void ArrayEqualsNeedsSameValuesInSameOrder()
+		{
+			Assert.True(ArrayEquals.Do(new int[] { 17, 65 }, new int[] { 17, 65 }));
+			Assert.False(ArrayEquals.Do(new int[] { 65, 17 }, new int[] { 17, 65 }));
+			Assert.False(ArrayEquals.Do(new int[] { 17 }, new int[] { 17, 65 }));
+		}
+
+		[Fact]
+		public void FileExecuterRunsAnExecutableAndHandsADocumentToTheOpener()
+		{
+			string folder = TestFolder.Make();
+			string mark = Path.Combine(folder, "mark");
+			string script = TestFolder.Script(folder, "run.sh", "echo ran > '" + mark + "'");
+			FileExecuter.SimpleExecute(script);
+			Assert.True(TestFolder.WaitFor(delegate { return File.Exists(mark); }));
+
+			string log = Path.Combine(folder, "opened.log");
+			Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+			string document = Path.Combine(folder, "notes.txt");
+			File.WriteAllText(document, "notes");
+			FileExecuter.SimpleExecute(document);
+			Assert.True(TestFolder.WaitFor(delegate { return File.Exists(log) && File.ReadAllText(log).Contains(document); }));
+		}
+	}
+
+	/// <summary>
+	/// A fresh temp folder, executable scripts and bounded waits for the tests.
+	/// </summary>
+	public static class TestFolder
+	{
+		public static string Make()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "aihotkey-tests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		public static string Script(string folder, string name, string body)
+		{
+			string path = Path.Combine(folder, name);
+			File.WriteAllText(path, "#!/bin/sh\n" + body + "\n");
+			Process.Start("chmod", "+x '" + path + "'").WaitForExit();
+			return path;
+		}
+
+		public static bool WaitFor(Func<bool> condition)
+		{
+			for (int i = 0; i < 100; i++)
+			{
+				if (condition())
+					return true;
+				Thread.Sleep(100);
+			}
+			return condition();
+		}
+	}
+}
