@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using MivaDex.AIHotKey;
+
+namespace Tests
+{
+	/// <summary>
+	/// Sets up the tray program's shared state the way Main.Start does, in a fresh data folder.
+	/// </summary>
+	static class ProgramSetup
+	{
+		public static string Fresh()
+		{
+			string folder = TestFolder.Make();
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormsIcon.ico"), Path.Combine(folder, "FormsIcon.ico"));
+			Main.LocalAppDataPath = folder;
+			Main.loc = new Localization();
+			Main.loc.LoadDefaultScheme();
+			Main.settingsFileManager.LoadSettings(out Main.settings);
+			return folder;
+		}
+
+		/// <summary>
+		/// Pumps this thread's window messages until the condition holds or ten seconds pass.
+		/// </summary>
+		public static bool PumpUntil(Func<bool> condition)
+		{
+			for (int i = 0; i < 500 && !condition(); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			return condition();
+		}
+
+		/// <summary>
+		/// Runs the action on the first tick after a modal dialog has opened, from inside its loop.
+		/// </summary>
+		public static void WhenDialogOpens(Action action)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 300;
+			timer.Tick += delegate { timer.Stop(); timer.Dispose(); action(); };
+			timer.Start();
+		}
+	}
+}
