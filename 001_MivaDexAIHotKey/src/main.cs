@@ -189,6 +189,10 @@ namespace MivaDex.AIHotKey
 			waiterAndLauncher.Dispose();
 
 			trayIconManager.VisibleIcon = false;
+			// Application.Exit closes the open windows with WM_CLOSE under Mono, which the main
+			// window would answer with its exit-or-hide question again; it is disposed instead.
+			if (LinkToFormMain != null)
+				LinkToFormMain.Dispose();
 			// Ends the Application.Run loop entered at the end of Start.
 			Application.Exit();
 		}
