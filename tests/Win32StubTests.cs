@@ -15,7 +15,7 @@ namespace Tests
     {
         // One xdotool reads its commands from standard input and stays connected while the keys are
         // held: the X server lets go of the keys it pressed once it disconnects.
-        private static Process StartXdotool()
+        internal static Process StartXdotool()
         {
             ProcessStartInfo info = new ProcessStartInfo("xdotool", "-");
             info.UseShellExecute = false;
@@ -23,7 +23,7 @@ namespace Tests
             return Process.Start(info);
         }
 
-        private static void Send(Process xdotool, string command)
+        internal static void Send(Process xdotool, string command)
         {
             xdotool.StandardInput.WriteLine(command);
             xdotool.StandardInput.Flush();

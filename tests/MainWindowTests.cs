@@ -1,0 +1,255 @@
+/*
+ * The main window: its two lists show the stored keys in the stored columns, and its actions
+ * (add, change, delete a user key; change a system key) change the stored lists and the settings
+ * file. The actions open modal dialogs, which a timer drives from inside their loop.
+ */
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MivaDex.AIHotKey;
+using Xunit;
+
+namespace Tests
+{
+	public class MainWindowTests
+	{
+		private static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+		}
+
+		private static void Call(FormMain form, string method)
+		{
+			typeof(FormMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+		}
+
+		private static string[] Cells(ListViewItem item)
+		{
+			return item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
+		}
+
+		private static Control Find(Control parent, string name)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c.Name == name)
+					return c;
+				Control inside = Find(c, name);
+				if (inside != null)
+					return inside;
+			}
+			return null;
+		}
+
+		/// <summary>Clicks a button once it is enabled; fails if it never is.</summary>
+		private static void Click(Control form, string name)
+		{
+			Button button = (Button)Find(form, name);
+			if (!ProgramSetup.PumpUntil(delegate { return button.Enabled; }))
+				throw new InvalidOperationException(name + " stays disabled");
+			button.PerformClick();
+		}
+
+		/// <summary>
+		/// Calls the main window's action; once its dialog of type T is open, fills it. A failure
+		/// in the dialog, or anything (a message box) still open after 15 s, is cancelled and
+		/// thrown here, so nothing is left waiting.
+		/// </summary>
+		private static void WithDialog<T>(FormMain form, string action, Action<T> fill) where T : Form
+		{
+			Exception failure = null;
+			bool opened = false, returned = false;
+			Timer watchdog = new Timer();
+			watchdog.Interval = 15000;
+			watchdog.Tick += delegate
+			{
+				watchdog.Stop();
+				failure = failure ?? new TimeoutException("still open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
+				foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+					open.DialogResult = DialogResult.Cancel;
+			};
+			watchdog.Start();
+			ProgramSetup.WhenDialogOpens(delegate
+			{
+				// A dialog that never opened leaves this tick for later: it then does nothing.
+				if (returned)
+					return;
+				opened = true;
+				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+				try
+				{
+					fill(dialog);
+				}
+				catch (Exception exc)
+				{
+					failure = exc;
+					if (dialog != null)
+						dialog.DialogResult = DialogResult.Cancel;
+				}
+			});
+			try
+			{
+				Call(form, action);
+			}
+			finally
+			{
+				returned = true;
+				watchdog.Dispose();
+			}
+			if (failure != null)
+				throw new Exception("in the dialog of " + action, failure);
+			Assert.True(opened, action + " opened no " + typeof(T).Name);
+		}
+
+		private static SettingsLast Stored()
+		{
+			SettingsLast stored;
+			new SettingsFileManager().LoadSettings(out stored);
+			return stored;
+		}
+
+		[Fact]
+		public void TheMainWindowListsTheUserAndSystemKeysInTheStoredColumns()
+		{
+			ProgramSetup.Fresh();
+			OneHotKeyInfo key = new OneHotKeyInfo();
+			key.InstalledAppAppName = "Editor";
+			key.InstalledAppPath = "/bin/true";
+			key.PressedKeys = new int[] { 17, 75, 162 };
+			Main.settings.KeysListUser.Add(key);
+			Main.settings.ColumnInfosListUser = new ColumnInfosList(new ColumnInfo[] {
+				new ColumnInfo(ColumnInfo.ColumnTypeEnum.HotKey, 110),
+				new ColumnInfo(ColumnInfo.ColumnTypeEnum.DisplayName, 130) });
+
+			using (FormMain form = new FormMain())
+			{
+				ListView user = Field<ListView>(form, "listViewUserKeys");
+				Assert.Equal(new[] { "Hot Key", "Display Name" }, user.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+				Assert.Equal(new[] { 110, 130 }, user.Columns.Cast<ColumnHeader>().Select(c => c.Width));
+				Assert.Equal(new[] { "Left Control + K", "Editor" }, Cells(user.Items.Cast<ListViewItem>().Single()));
+
+				ListView system = Field<ListView>(form, "listViewSystemKeys");
+				Assert.Equal(new[] { "Display Name", "Hot Key", "Description" }, system.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+				Assert.Equal(new[] { "Minimize Active Window", "Maximize Active Window", "Restore Active Window" },
+					system.Items.Cast<ListViewItem>().Select(i => i.Text));
+				Assert.All(system.Items.Cast<ListViewItem>(), i => Assert.Equal("Undefined", i.SubItems[1].Text));
+			}
+		}
+
+		[Fact]
+		public void AddingChangingAndDeletingAUserKeyChangeTheStoredList()
+		{
+			string folder = ProgramSetup.Fresh();
+			string bound = Directory.CreateDirectory(Path.Combine(folder, "bound")).FullName;
+			// As Main.NextStarting makes it; the actions stop it and start it again.
+			Main.waiterAndLauncher = new WaiterAndLauncher(Main.settings.KeysListUser, Main.settings.KeysListSystem,
+				new WaiterAndLauncher.WhatToDoWhenShottedDelegate(RunFileFolderViaOneHotKeyInfos.RunAllThis));
+			Main.waiterAndLauncher.Start();
+			FormMain form = new FormMain();
+			try
+			{
+				form.Show();
+				ListView user = Field<ListView>(form, "listViewUserKeys");
+
+				// Add: welcome, keys (Control + L), a folder, window style, description, finish.
+				WithDialog<FormWizardAddNewHotKey>(form, "AddUserHotKey", delegate (FormWizardAddNewHotKey wizard)
+				{
+					Click(wizard, "buttonNext");
+					wizard.panelHitHotKey1.FakeHitWithTheeseKeys(new int[] { 17, 76, 162 });
+					Click(wizard, "buttonNext");
+					wizard.radioButton2.Checked = true;
+					// What the folder browser leaves.
+					wizard.Result.DirectoryOrDiskPath = bound;
+					wizard.textBoxFolder.Text = bound;
+					Click(wizard, "buttonNext");
+					Click(wizard, "buttonNext");
+					wizard.textBoxDescription.Text = "my folder";
+					Click(wizard, "buttonNext");
+					Click(wizard, "buttonFinish");
+				});
+				foreach (SettingsLast settings in new[] { Main.settings, Stored() })
+				{
+					OneHotKeyInfo added = settings.KeysListUser.Cast<OneHotKeyInfo>().Single();
+					Assert.Equal(OneHotKeyInfo.ActionTypes.DirectoryOrDisk, added.TypeOfAction);
+					Assert.Equal(bound, added.DirectoryOrDiskPath);
+					Assert.Equal(new int[] { 17, 76, 162 }, added.PressedKeys);
+					Assert.Equal("my folder", added.Description);
+				}
+				Assert.Equal("bound", user.Items.Cast<ListViewItem>().Single().Text);
+
+				// Change: the wizard starts filled in; new keys (Control + M) and description.
+				user.Items[0].Selected = true;
+				WithDialog<FormWizardAddNewHotKey>(form, "ChangeUserHotKey", delegate (FormWizardAddNewHotKey wizard)
+				{
+					Click(wizard, "buttonNext");
+					wizard.panelHitHotKey1.FakeHitWithTheeseKeys(new int[] { 17, 77, 162 });
+					Click(wizard, "buttonNext");
+					Click(wizard, "buttonNext");
+					Click(wizard, "buttonNext");
+					wizard.textBoxDescription.Text = "changed";
+					Click(wizard, "buttonNext");
+					Click(wizard, "buttonFinish");
+				});
+				foreach (SettingsLast settings in new[] { Main.settings, Stored() })
+				{
+					OneHotKeyInfo changed = settings.KeysListUser.Cast<OneHotKeyInfo>().Single();
+					Assert.Equal(OneHotKeyInfo.ActionTypes.DirectoryOrDisk, changed.TypeOfAction);
+					Assert.Equal(bound, changed.DirectoryOrDiskPath);
+					Assert.Equal(new int[] { 17, 77, 162 }, changed.PressedKeys);
+					Assert.Equal("changed", changed.Description);
+				}
+
+				// Delete.
+				user.Items[0].Selected = true;
+				Call(form, "DeleteSelectedUserKey");
+				Assert.Equal(0, Main.settings.KeysListUser.Count);
+				Assert.Equal(0, Stored().KeysListUser.Count);
+				Assert.Equal(0, user.Items.Count);
+			}
+			finally
+			{
+				form.Dispose();
+				Main.waiterAndLauncher.Stop();
+			}
+		}
+
+		[Fact]
+		public void ChangingASystemKeyChangesTheStoredList()
+		{
+			ProgramSetup.Fresh();
+			Main.waiterAndLauncher = new WaiterAndLauncher(Main.settings.KeysListUser, Main.settings.KeysListSystem,
+				new WaiterAndLauncher.WhatToDoWhenShottedDelegate(RunFileFolderViaOneHotKeyInfos.RunAllThis));
+			Main.waiterAndLauncher.Start();
+			FormMain form = new FormMain();
+			try
+			{
+				form.Show();
+				Field<TabControl>(form, "tabControlMain").SelectedIndex = 1;
+				ListView system = Field<ListView>(form, "listViewSystemKeys");
+				Assert.True(ProgramSetup.PumpUntil(delegate { return system.IsHandleCreated; }));
+				system.Items[1].Selected = true;
+				// Control + Alt + M for the maximize key.
+				WithDialog<FormChangeSystemHotKey>(form, "ChangeSystemHotKey", delegate (FormChangeSystemHotKey dialog)
+				{
+					Field<MelneZa.Universal.Controls.PanelHitHotKey>(dialog, "panelHitHotKey1").FakeHitWithTheeseKeys(new int[] { 17, 18, 77, 162, 164 });
+					Click(dialog, "buttonOK");
+				});
+				foreach (SettingsLast settings in new[] { Main.settings, Stored() })
+				{
+					OneHotKeyInfo[] keys = settings.KeysListSystem.Cast<OneHotKeyInfo>().ToArray();
+					Assert.Equal(3, keys.Length);
+					Assert.Equal(new int[] { 17, 18, 77, 162, 164 }, keys.Single(k => k.AnyFilePath == "Maximize Active Window").PressedKeys);
+					Assert.All(keys.Where(k => k.AnyFilePath != "Maximize Active Window"), k => Assert.Empty(k.PressedKeys));
+				}
+				Assert.Contains(system.Items.Cast<ListViewItem>(), i => i.Text == "Maximize Active Window" && i.SubItems[1].Text == "Left Control + Left Alt + M");
+			}
+			finally
+			{
+				form.Dispose();
+				Main.waiterAndLauncher.Stop();
+			}
+		}
+	}
+}
