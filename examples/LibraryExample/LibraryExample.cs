@@ -82,9 +82,11 @@ namespace LibraryExample
 		[STAThread]
 		public static void Main()
 		{
+			// The waiting window stands while a slow start-up runs, here a second's pause.
 			PleaserWaiter waiter = new PleaserWaiter();
 			waiter.StartWait();
 			ExampleForm form = new ExampleForm();
+			System.Threading.Thread.Sleep(1000);
 			waiter.EndWait();
 			Application.Run(form);
 		}

@@ -144,7 +144,9 @@ namespace MelneZa.Universal.Classes
 
         public void EndWait()
         {   
-            frm.Close();
+            // The form belongs to the waiting thread, so it is closed there, before that thread
+            // is aborted.
+            frm.Invoke(new MethodInvoker(frm.Close));
             frm.Dispose();
 
             thread.Abort();
