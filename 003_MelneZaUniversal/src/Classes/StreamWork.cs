@@ -12,7 +12,7 @@ namespace MelneZa.Universal.Classes{
 		/// </summary>
 		public enum Versions : int{
 			v002 = 2,
-			// Further names of the same layout, used by the stored classes and the tests.
+			// Further names of the same layout, used by the stored classes and FormMain's test tab.
 			MRU = v002,
 			V20 = v002,
 		};
