@@ -169,14 +169,7 @@ namespace Tests
 					Click(wizard, "buttonNext");
 					Click(wizard, "buttonFinish");
 				});
-				foreach (SettingsLast settings in new[] { Main.settings, Stored() })
-				{
-					OneHotKeyInfo added = settings.KeysListUser.Cast<OneHotKeyInfo>().Single();
-					Assert.Equal(OneHotKeyInfo.ActionTypes.DirectoryOrDisk, added.TypeOfAction);
-					Assert.Equal(bound, added.DirectoryOrDiskPath);
-					Assert.Equal(new int[] { 17, 76, 162 }, added.PressedKeys);
-					Assert.Equal("my folder", added.Description);
-				}
+				AssertStoredFolderKey(bound, new int[] { 17, 76, 162 }, "my folder");
 				Assert.Equal("bound", user.Items.Cast<ListViewItem>().Single().Text);
 
 				// Change: the wizard starts filled in; new keys (Control + M) and description.
@@ -192,14 +185,7 @@ namespace Tests
 					Click(wizard, "buttonNext");
 					Click(wizard, "buttonFinish");
 				});
-				foreach (SettingsLast settings in new[] { Main.settings, Stored() })
-				{
-					OneHotKeyInfo changed = settings.KeysListUser.Cast<OneHotKeyInfo>().Single();
-					Assert.Equal(OneHotKeyInfo.ActionTypes.DirectoryOrDisk, changed.TypeOfAction);
-					Assert.Equal(bound, changed.DirectoryOrDiskPath);
-					Assert.Equal(new int[] { 17, 77, 162 }, changed.PressedKeys);
-					Assert.Equal("changed", changed.Description);
-				}
+				AssertStoredFolderKey(bound, new int[] { 17, 77, 162 }, "changed");
 
 				// Delete.
 				user.Items[0].Selected = true;
@@ -249,6 +235,21 @@ namespace Tests
 			{
 				form.Dispose();
 				Main.waiterAndLauncher.Stop();
+			}
+		}
+
+		/// <summary>
+		/// The one user key, in memory and in the settings file, opens the folder with these keys.
+		/// </summary>
+		private static void AssertStoredFolderKey(string folder, int[] keys, string description)
+		{
+			foreach (SettingsLast settings in new[] { Main.settings, Stored() })
+			{
+				OneHotKeyInfo key = settings.KeysListUser.Cast<OneHotKeyInfo>().Single();
+				Assert.Equal(OneHotKeyInfo.ActionTypes.DirectoryOrDisk, key.TypeOfAction);
+				Assert.Equal(folder, key.DirectoryOrDiskPath);
+				Assert.Equal(keys, key.PressedKeys);
+				Assert.Equal(description, key.Description);
 			}
 		}
 	}
