@@ -43,9 +43,7 @@ namespace Tests
 
 			// As Main.NextStarting joins them.
 			Main.formRun = new FormRun();
-			Main.waiterAndLauncher = new WaiterAndLauncher(Main.settings.KeysListUser, Main.settings.KeysListSystem,
-				new WaiterAndLauncher.WhatToDoWhenShottedDelegate(RunFileFolderViaOneHotKeyInfos.RunAllThis));
-			Main.waiterAndLauncher.Start();
+			ProgramSetup.StartLauncher();
 			// A failed launch shows a message box, which would hold the test: it is closed and named.
 			string closed = "";
 			System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer();

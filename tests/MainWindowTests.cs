@@ -143,10 +143,8 @@ namespace Tests
 		{
 			string folder = ProgramSetup.Fresh();
 			string bound = Directory.CreateDirectory(Path.Combine(folder, "bound")).FullName;
-			// As Main.NextStarting makes it; the actions stop it and start it again.
-			Main.waiterAndLauncher = new WaiterAndLauncher(Main.settings.KeysListUser, Main.settings.KeysListSystem,
-				new WaiterAndLauncher.WhatToDoWhenShottedDelegate(RunFileFolderViaOneHotKeyInfos.RunAllThis));
-			Main.waiterAndLauncher.Start();
+			// The actions stop the key watcher and start it again.
+			ProgramSetup.StartLauncher();
 			FormMain form = new FormMain();
 			try
 			{
@@ -205,9 +203,7 @@ namespace Tests
 		public void ChangingASystemKeyChangesTheStoredList()
 		{
 			ProgramSetup.Fresh();
-			Main.waiterAndLauncher = new WaiterAndLauncher(Main.settings.KeysListUser, Main.settings.KeysListSystem,
-				new WaiterAndLauncher.WhatToDoWhenShottedDelegate(RunFileFolderViaOneHotKeyInfos.RunAllThis));
-			Main.waiterAndLauncher.Start();
+			ProgramSetup.StartLauncher();
 			FormMain form = new FormMain();
 			try
 			{

@@ -23,6 +23,16 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Starts the key watcher over the settings' lists, as Main.NextStarting does.
+		/// </summary>
+		public static void StartLauncher()
+		{
+			Main.waiterAndLauncher = new WaiterAndLauncher(Main.settings.KeysListUser, Main.settings.KeysListSystem,
+				new WaiterAndLauncher.WhatToDoWhenShottedDelegate(RunFileFolderViaOneHotKeyInfos.RunAllThis));
+			Main.waiterAndLauncher.Start();
+		}
+
+		/// <summary>
 		/// Pumps this thread's window messages until the condition holds or ten seconds pass.
 		/// </summary>
 		public static bool PumpUntil(Func<bool> condition)
