@@ -7,4 +7,4 @@ cd "$(dirname "$0")"
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 cd tests/bin/Release
 PATH="$OLDPWD/stubs:$PATH" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1024x768x24" \
-  mono "$runner" Tests.dll -noshadow -parallel none "$@"
+  mono "$runner" Tests.exe -noshadow -parallel none "$@"

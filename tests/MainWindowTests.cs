@@ -138,6 +138,35 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// Mono opens a list's context menu before MouseUp, so the menu follows the selection itself.
+		/// </summary>
+		[Fact]
+		public void EachListPicksItsContextMenuAsItsSelectionChanges()
+		{
+			ProgramSetup.Fresh();
+			OneHotKeyInfo key = new OneHotKeyInfo();
+			key.InstalledAppPath = "/bin/true";
+			Main.settings.KeysListUser.Add(key);
+			using (FormMain form = new FormMain())
+			{
+				form.Show();
+				ListView user = Field<ListView>(form, "listViewUserKeys");
+				Assert.Same(Field<ContextMenu>(form, "contextMenuUserListUnSelected"), user.ContextMenu);
+				user.Items[0].Selected = true;
+				Assert.Same(Field<ContextMenu>(form, "contextMenuUserListSelected"), user.ContextMenu);
+				user.Items[0].Selected = false;
+				Assert.Same(Field<ContextMenu>(form, "contextMenuUserListUnSelected"), user.ContextMenu);
+
+				Field<TabControl>(form, "tabControlMain").SelectedIndex = 1;
+				ListView system = Field<ListView>(form, "listViewSystemKeys");
+				system.Items[0].Selected = true;
+				Assert.Same(Field<ContextMenu>(form, "contextMenuSystemListSelected"), system.ContextMenu);
+				system.Items[0].Selected = false;
+				Assert.Null(system.ContextMenu);
+			}
+		}
+
 		[Fact]
 		public void AddingChangingAndDeletingAUserKeyChangeTheStoredList()
 		{

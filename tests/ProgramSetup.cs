@@ -7,14 +7,15 @@ using MivaDex.AIHotKey;
 namespace Tests
 {
 	/// <summary>
-	/// Sets up the tray program's shared state the way Main.Start does, in a fresh data folder.
+	/// Sets up the tray program's shared state the way Main.Start does, in a fresh data folder or
+	/// in the given one.
 	/// </summary>
 	static class ProgramSetup
 	{
-		public static string Fresh()
+		public static string Fresh(string folder = null)
 		{
-			string folder = TestFolder.Make();
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormsIcon.ico"), Path.Combine(folder, "FormsIcon.ico"));
+			folder = folder ?? TestFolder.Make();
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormsIcon.ico"), Path.Combine(folder, "FormsIcon.ico"), true);
 			Main.LocalAppDataPath = folder;
 			Main.loc = new Localization();
 			Main.loc.LoadDefaultScheme();
@@ -54,6 +55,19 @@ namespace Tests
 			timer.Interval = 300;
 			timer.Tick += delegate { timer.Stop(); timer.Dispose(); action(); };
 			timer.Start();
+		}
+	}
+
+	/// <summary>
+	/// The entry of Tests.exe, where a test runs a part of the program in a process of its own:
+	/// mono Tests.exe folder.
+	/// </summary>
+	static class Entry
+	{
+		[STAThread]
+		static void Main(string[] args)
+		{
+			ProgramTests.TrayExitWithTheQuickIntroOpen(args[0]);
 		}
 	}
 }

@@ -185,11 +185,11 @@ namespace Tests
 				+ ((AssemblyInformationalVersionAttribute)program.GetCustomAttributes(typeof(AssemblyInformationalVersionAttribute), false)[0]).InformationalVersion;
 			Assert.False(DoubleLoading.IsInstanceExist(key, false));
 
-			Process first = StartProgram();
+			Process first = StartProgram("aihotkey.exe");
 			try
 			{
 				Assert.True(TestFolder.WaitFor(delegate { return DoubleLoading.IsInstanceExist(key, false); }));
-				Process second = StartProgram();
+				Process second = StartProgram("aihotkey.exe");
 				Assert.True(second.WaitForExit(15000));
 				Assert.False(first.HasExited);
 			}
@@ -201,12 +201,47 @@ namespace Tests
 			Assert.False(DoubleLoading.IsInstanceExist(key, false));
 		}
 
-		private static Process StartProgram()
+		private static Process StartProgram(string arguments)
 		{
-			ProcessStartInfo info = new ProcessStartInfo("mono", "aihotkey.exe");
+			ProcessStartInfo info = new ProcessStartInfo("mono", arguments);
 			info.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			info.UseShellExecute = false;
 			return Process.Start(info);
+		}
+
+		/// <summary>
+		/// Under Mono Application.Exit ends only the innermost message loop, here the quick intro's.
+		/// </summary>
+		[Fact]
+		public void TrayExitWithADialogOpenEndsTheProgramAndKeepsTheColumnWidths()
+		{
+			string folder = TestFolder.Make();
+			using (Process program = StartProgram("Tests.exe \"" + folder + "\""))
+			{
+				bool ended = program.WaitForExit(30000);
+				if (!ended)
+					program.Kill();
+				Assert.True(ended, "the program still runs after Exit");
+			}
+			ProgramSetup.Fresh(folder);
+			Assert.Equal(234, Main.settings.ColumnInfosListUser[0].Width);
+		}
+
+		/// <summary>
+		/// Run by Tests.exe in a process of its own: the first start, whose quick intro is open
+		/// when a column of the main window is widened and Exit is chosen in the tray icon's menu.
+		/// </summary>
+		internal static void TrayExitWithTheQuickIntroOpen(string folder)
+		{
+			ProgramSetup.Fresh(folder);
+			ProgramSetup.WhenDialogOpens(delegate
+			{
+				((ListView)Field(Main.LinkToFormMain, typeof(FormMain), "listViewUserKeys")).Columns[0].Width = 234;
+				((MenuItem)Field(Main.trayIconManager, typeof(TrayIconManager), "menuItemExit")).PerformClick();
+			});
+			// The start after the licence check, as Main.Start runs it.
+			typeof(Main).GetMethod("NextStarting", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { true });
+			Application.Run();
 		}
 
 		[Fact]

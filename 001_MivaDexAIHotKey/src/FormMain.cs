@@ -204,6 +204,10 @@ namespace MivaDex.AIHotKey
 			this.listViewUserKeys.SmallImageList = this.imageListUserKeysSmall;
 			this.listViewUserKeys.TabIndex = 0;
 			this.listViewUserKeys.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listViewUserKeys_MouseUp);
+			// Mono opens the context menu before MouseUp, so the menu is also picked as the
+			// selection changes.
+			this.listViewUserKeys.ContextMenu = this.contextMenuUserListUnSelected;
+			this.listViewUserKeys.SelectedIndexChanged += new System.EventHandler(this.listViewUserKeys_MouseUp);
 			// 
 			// imageListUserKeysLarge
 			// 
@@ -249,6 +253,7 @@ namespace MivaDex.AIHotKey
 			this.listViewSystemKeys.Size = new System.Drawing.Size(618, 248);
 			this.listViewSystemKeys.TabIndex = 3;
 			this.listViewSystemKeys.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listViewSystemKeys_MouseUp);
+			this.listViewSystemKeys.SelectedIndexChanged += new System.EventHandler(this.listViewSystemKeys_MouseUp);
 			this.listViewSystemKeys.ColumnClick += new ColumnClickEventHandler(this.listViewSystemKeys_ColumnClick);
 			this.listViewSystemKeys.DragDrop += new DragEventHandler(this.listViewSystemKeys_DragDrop);
 			// 
@@ -546,7 +551,7 @@ namespace MivaDex.AIHotKey
 		}
 
 
-		private void SaveUserColumnsState()
+		internal void SaveUserColumnsState()
 		{
 			ColumnInfosList ttt = new ColumnInfosList();
 
@@ -564,7 +569,7 @@ namespace MivaDex.AIHotKey
 		}
 
 
-		private void SaveSystemColumnsState()
+		internal void SaveSystemColumnsState()
 		{
 			ColumnInfosList ttt = new ColumnInfosList();
 
@@ -867,7 +872,7 @@ namespace MivaDex.AIHotKey
 			Main.waiterAndLauncher.Start();
 		}
 
-		private void listViewUserKeys_MouseUp(object sender, MouseEventArgs e)
+		private void listViewUserKeys_MouseUp(object sender, EventArgs e)
 		{
 			EnabeUserToolBarButtonChangeAndDelete();
 			if (listViewUserKeys.SelectedItems.Count > 0)
@@ -919,7 +924,7 @@ namespace MivaDex.AIHotKey
 			if (e.Button == listOfToolBarButtonSystem[0]) ChangeSystemHotKey();
 		}
 
-		private void listViewSystemKeys_MouseUp(object sender, MouseEventArgs e)
+		private void listViewSystemKeys_MouseUp(object sender, EventArgs e)
 		{
 			EnabeSystemToolBarButtonChange();
 			if (listViewSystemKeys.SelectedItems.Count > 0)

@@ -185,6 +185,12 @@ namespace MivaDex.AIHotKey
 
 		private void menuItemExit_Click(object sender, EventArgs e)
 		{
+			// The open main window's column widths are kept, as its File > Exit keeps them.
+			if (Main.LinkToFormMain != null)
+			{
+				Main.LinkToFormMain.SaveUserColumnsState();
+				Main.LinkToFormMain.SaveSystemColumnsState();
+			}
 			Main.settingsFileManager.SaveSettings(Main.settings);
 			Main.Stop();
 		}

@@ -195,6 +195,9 @@ namespace MivaDex.AIHotKey
 				LinkToFormMain.Dispose();
 			// Ends the Application.Run loop entered at the end of Start.
 			Application.Exit();
+			// Under Mono Application.Exit ends only the innermost loop (an open dialog's), so the
+			// process is ended here; every caller has saved the settings.
+			Environment.Exit(0);
 		}
 		/// <summary>
 		/// полный путь к файлу помощи
