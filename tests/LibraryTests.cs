@@ -1,8 +1,11 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using MelneZa.Universal.Classes;
 using Xunit;
 
@@ -109,6 +112,49 @@ namespace Tests
 			File.WriteAllText(document, "notes");
 			FileExecuter.SimpleExecute(document);
 			Assert.True(TestFolder.WaitFor(delegate { return File.Exists(log) && File.ReadAllText(log).Contains(document); }));
+
+			// A path that has gone is refused, as the Windows shell refuses it; a URL is handed on.
+			string gone = Path.Combine(folder, "gone.txt");
+			Assert.Throws<Win32Exception>(delegate { FileExecuter.SimpleExecute(gone); });
+			FileExecuter.SimpleExecute("http://www.example.org/");
+			Assert.True(TestFolder.WaitFor(delegate { return File.ReadAllText(log).Contains("http://www.example.org/"); }));
+			Assert.DoesNotContain(gone, File.ReadAllText(log));
+		}
+
+		[Fact]
+		public void PleaserWaiterMovesItsDotsWhileItWaits()
+		{
+			PleaserWaiter waiter = new PleaserWaiter();
+			Form form = (Form)typeof(PleaserWaiter).GetField("frm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(waiter);
+			waiter.StartWait();
+			try
+			{
+				Assert.True(TestFolder.WaitFor(delegate { return form.Text == "Please, wait .."; }), form.Text);
+			}
+			finally
+			{
+				waiter.EndWait();
+			}
+		}
+
+		/// <summary>
+		/// Test01 keeps its text in its fixed path F:\0\file.txt, whose folder the host provides;
+		/// under Mono that is F:/0 below the working folder.
+		/// </summary>
+		[Fact]
+		public void Test01LoadsBackTheTextItSaved()
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(@"F:\0\file.txt"));
+			using (Test01 form = new Test01())
+			{
+				form.Show();
+				TextBox text = (TextBox)form.Controls["txtBx_TextData1"];
+				text.Text = "kept text";
+				((Button)form.Controls["btn_Save_TextData1"]).PerformClick();
+				text.Text = "";
+				((Button)form.Controls["btn_Load_TextData1"]).PerformClick();
+				Assert.Equal("kept text", text.Text);
+			}
 		}
 	}
 

@@ -35,7 +35,13 @@ namespace LibraryExample
 			value.SetBounds(8, 40, 360, 24);
 			result.SetBounds(8, 72, 360, 40);
 			first.Controls.AddRange(new Control[] { settingsFile, value, result });
-			second.Controls.Add(NewButton("Test01", 8, delegate { new Test01().Show(); }));
+			second.Controls.Add(NewButton("Test01", 8, delegate
+			{
+				// The host's part: the folder of Test01's fixed path, which under Mono is F:/0 below
+				// the working folder.
+				Directory.CreateDirectory(Path.GetDirectoryName(@"F:\0\file.txt"));
+				new Test01().Show();
+			}));
 			second.Controls.Add(NewButton("StreamWork2", 112, delegate { new Form_StreamWork2_Test().Show(); }));
 			second.Controls.Add(NewButton("Form2", 216, delegate { new Form2().Show(); }));
 			tabs.TabPages.AddRange(new TabPage[] { first, second });

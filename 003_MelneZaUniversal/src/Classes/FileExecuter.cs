@@ -3,6 +3,7 @@
  * place in the library and the programs that starts other processes.
  */
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -40,6 +41,9 @@ namespace MelneZa.Universal.Classes
                 }
                 else
                 {
+                    // Like the Windows shell, a file or folder that does not exist is refused.
+                    if (unixPath.IndexOf("://") < 0 && !File.Exists(unixPath) && !Directory.Exists(unixPath))
+                        throw new Win32Exception(2); // ERROR_FILE_NOT_FOUND
                     info.FileName = "xdg-open";
                     info.Arguments = "\"" + unixPath.Replace("\"", "\\\"") + "\"";
                     info.UseShellExecute = false;

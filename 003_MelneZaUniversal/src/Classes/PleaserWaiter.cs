@@ -47,8 +47,9 @@ namespace MelneZa.Universal.Classes
         {
             DoProgress();
 
-            this.timer1.Enabled = true;
+            // Under Mono a timer started before the thread has a message queue never ticks.
             base.Show();
+            this.timer1.Enabled = true;
         }
 
         private void InitializeComponent()

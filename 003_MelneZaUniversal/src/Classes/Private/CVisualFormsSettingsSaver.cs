@@ -27,7 +27,9 @@ namespace MelneZa.Universal.Classes.Private{
 		/// returned.
 		/// </summary>
 		public er Load(string PathToFile){
-			if(File.Exists(PathToFile)){
+			// Under Mono File.Exists does not read a relative path's backslashes as separators,
+			// as FileStream does.
+			if(File.Exists(PathToFile.Replace('\\', Path.DirectorySeparatorChar))){
 				this.doc.Load(PathToFile);
 			}else{
 				this.doc.LoadXml(
