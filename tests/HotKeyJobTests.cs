@@ -28,6 +28,22 @@ namespace Tests
 			return key;
 		}
 
+		// One xdotool reads its commands from standard input and stays connected while the keys are
+		// held: the X server lets go of the keys it pressed once it disconnects.
+		private static Process StartXdotool()
+		{
+			ProcessStartInfo info = new ProcessStartInfo("xdotool", "-");
+			info.UseShellExecute = false;
+			info.RedirectStandardInput = true;
+			return Process.Start(info);
+		}
+
+		private static void Send(Process xdotool, string command)
+		{
+			xdotool.StandardInput.WriteLine(command);
+			xdotool.StandardInput.Flush();
+		}
+
 		[Fact]
 		public void ABoundKeyPressedOnTheDisplayLaunchesTheProgramAndOpensTheFolder()
 		{
@@ -57,19 +73,19 @@ namespace Tests
 				}
 			};
 			guard.Start();
-			Process xdotool = Win32StubTests.StartXdotool();
+			Process xdotool = StartXdotool();
 			try
 			{
-				Win32StubTests.Send(xdotool, "keydown Control_L k");
+				Send(xdotool, "keydown Control_L k");
 				Assert.True(ProgramSetup.PumpUntil(delegate { return File.Exists(mark); }), "the program bound to Control + K did not run" + closed);
-				Win32StubTests.Send(xdotool, "keyup k Control_L");
+				Send(xdotool, "keyup k Control_L");
 				// The launcher matches again only after it has seen every key up.
 				Assert.True(ProgramSetup.PumpUntil(delegate { return GetAsyncKeyState_Class.WhichKeysPressedNow().Length == 0; }));
 				Thread.Sleep(100);
-				Win32StubTests.Send(xdotool, "keydown Control_L l");
+				Send(xdotool, "keydown Control_L l");
 				Assert.True(ProgramSetup.PumpUntil(delegate { return File.Exists(log) && File.ReadAllText(log).Contains(boundFolder); }),
 					"the folder bound to Control + L did not reach the opener" + closed);
-				Win32StubTests.Send(xdotool, "keyup l Control_L");
+				Send(xdotool, "keyup l Control_L");
 			}
 			finally
 			{
