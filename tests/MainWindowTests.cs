@@ -53,7 +53,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Calls the main window's action; once its dialog of type T is open, fills it. A failure
+		/// Calls the main window's action; once each dialog of type T is open, fills it. A failure
 		/// in the dialog, or anything (a message box) still open after 15 s, is cancelled and
 		/// thrown here, so nothing is left waiting.
 		/// </summary>
@@ -71,7 +71,8 @@ namespace Tests
 					open.DialogResult = DialogResult.Cancel;
 			};
 			watchdog.Start();
-			ProgramSetup.WhenDialogOpens(delegate
+			Action onOpen = null;
+			onOpen = delegate
 			{
 				// A dialog that never opened leaves this tick for later: it then does nothing.
 				if (returned)
@@ -81,6 +82,8 @@ namespace Tests
 				try
 				{
 					fill(dialog);
+					// The action's next dialog, if it opens one.
+					ProgramSetup.WhenDialogOpens(onOpen);
 				}
 				catch (Exception exc)
 				{
@@ -88,7 +91,8 @@ namespace Tests
 					if (dialog != null)
 						dialog.DialogResult = DialogResult.Cancel;
 				}
-			});
+			};
+			ProgramSetup.WhenDialogOpens(onOpen);
 			try
 			{
 				Call(form, action);
@@ -213,6 +217,7 @@ namespace Tests
 					Click(wizard, "buttonFinish");
 				});
 				AssertStoredFolderKey(bound, new int[] { 17, 77, 162 }, "changed");
+				Assert.True(user.Items[0].Selected);
 
 				// Delete.
 				user.Items[0].Selected = true;
@@ -240,21 +245,28 @@ namespace Tests
 				Field<TabControl>(form, "tabControlMain").SelectedIndex = 1;
 				ListView system = Field<ListView>(form, "listViewSystemKeys");
 				Assert.True(ProgramSetup.PumpUntil(delegate { return system.IsHandleCreated; }));
+				string first = system.Items[0].Text, second = system.Items[1].Text, third = system.Items[2].Text;
+				system.Items[0].Selected = true;
 				system.Items[1].Selected = true;
-				// Control + Alt + M for the maximize key.
+				// Control + Alt + N for the first key, then Control + Alt + M for the second.
+				int[][] typed = { new int[] { 17, 18, 78, 162, 164 }, new int[] { 17, 18, 77, 162, 164 } };
+				int changed = 0;
 				WithDialog<FormChangeSystemHotKey>(form, "ChangeSystemHotKey", delegate (FormChangeSystemHotKey dialog)
 				{
-					Field<MelneZa.Universal.Controls.PanelHitHotKey>(dialog, "panelHitHotKey1").FakeHitWithTheeseKeys(new int[] { 17, 18, 77, 162, 164 });
+					Field<MelneZa.Universal.Controls.PanelHitHotKey>(dialog, "panelHitHotKey1").FakeHitWithTheeseKeys(typed[changed++]);
 					Click(dialog, "buttonOK");
 				});
+				Assert.Equal(2, changed);
+				// Each changed key moves to the end.
 				foreach (SettingsLast settings in new[] { Main.settings, Stored() })
 				{
 					OneHotKeyInfo[] keys = settings.KeysListSystem.Cast<OneHotKeyInfo>().ToArray();
-					Assert.Equal(3, keys.Length);
-					Assert.Equal(new int[] { 17, 18, 77, 162, 164 }, keys.Single(k => k.AnyFilePath == "Maximize Active Window").PressedKeys);
-					Assert.All(keys.Where(k => k.AnyFilePath != "Maximize Active Window"), k => Assert.Empty(k.PressedKeys));
+					Assert.Equal(new[] { third, first, second }, keys.Select(k => k.AnyFilePath));
+					Assert.Equal(new[] { new int[0], typed[0], typed[1] }, keys.Select(k => k.PressedKeys));
 				}
-				Assert.Contains(system.Items.Cast<ListViewItem>(), i => i.Text == "Maximize Active Window" && i.SubItems[1].Text == "Left Control + Left Alt + M");
+				Assert.Contains(system.Items.Cast<ListViewItem>(), i => i.Text == second && i.SubItems[1].Text == "Left Control + Left Alt + M");
+				// The last changed key stays selected.
+				Assert.Equal(second, system.SelectedItems.Cast<ListViewItem>().Single().Text);
 			}
 			finally
 			{

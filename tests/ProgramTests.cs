@@ -254,6 +254,11 @@ namespace Tests
 			Main.settings.WhatToDoVmestoFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.Cancel;
 			FormMainStarter.Go();
 			FormMain window = Main.LinkToFormMain;
+			// An activation that is no minimize gets the form's own handling (WM_ACTIVATE, WA_ACTIVE).
+			bool activated = false;
+			window.Activated += delegate { activated = true; };
+			typeof(FormMain).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { Message.Create(window.Handle, 0x0006, (IntPtr)1, IntPtr.Zero) });
+			Assert.True(activated);
 			window.Close();
 			Application.DoEvents();
 			Assert.True(Main.FormMainNowShowed && window.Visible);

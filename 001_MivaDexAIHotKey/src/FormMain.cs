@@ -675,10 +675,13 @@ namespace MivaDex.AIHotKey
 			SaveUserColumnsState();
 			SaveSystemColumnsState();
 
+			// The selected rows are taken before the first reprint clears them. Each changed key
+			// moves to the end, so every later row sits one place higher for each key changed.
+			int moved = 0;
 			if (listViewSystemKeys.SelectedItems.Count > 0)
-				foreach (ListViewItem item in listViewSystemKeys.SelectedItems)
+				foreach (int index in new System.Collections.ArrayList(listViewSystemKeys.SelectedIndices))
 				{
-					OneHotKeyInfo newKey = Main.settings.KeysListSystem[item.Index];
+					OneHotKeyInfo newKey = Main.settings.KeysListSystem[index - moved];
 
 					FormChangeSystemHotKey f = new FormChangeSystemHotKey();
 					Main.waiterAndLauncher.Stop();
@@ -693,17 +696,19 @@ namespace MivaDex.AIHotKey
 					{
 						// An edited key is deleted from its position and appended to the end, so a
 						// changed key always moves to the bottom of the list.
-						Main.settings.KeysListSystem.Delete(item.Index);
+						Main.settings.KeysListSystem.Delete(index - moved++);
 						OneHotKeyInfo k = f.Result;
 
 						Main.settings.KeysListSystem.Add(k);
-						// This selects the last row of the list view as it was before the reprint
-						// on the next lines, not necessarily the row for the re-added key.
-						ListViewItem s = listViewSystemKeys.Items[listViewSystemKeys.Items.Count - 1];
-						s.Selected = true;
 						Main.settingsFileManager.SaveSettings(Main.settings);
 					}
 					ListViewKeysRamListPrinter.Print(listViewSystemKeys, Main.settings.KeysListSystem, null, Main.settings.ColumnInfosListSystem);
+					// After the reprint the last row is the re-added key.
+					if (res == DialogResult.OK)
+					{
+						ListViewItem s = listViewSystemKeys.Items[listViewSystemKeys.Items.Count - 1];
+						s.Selected = true;
+					}
 
 					f.Dispose();
 					Main.waiterAndLauncher.Start();
@@ -804,11 +809,14 @@ namespace MivaDex.AIHotKey
 						OneHotKeyInfo k = f.Result;
 
 						Main.settings.KeysListUser.Add(k);
-						ListViewItem s = listViewUserKeys.Items[listViewUserKeys.Items.Count - 1];
-						s.Selected = true;
 						Main.settingsFileManager.SaveSettings(Main.settings);
 					}
 					ListViewKeysRamListPrinter.Print(listViewUserKeys, Main.settings.KeysListUser, iconListManagerKeysUser, Main.settings.ColumnInfosListUser);
+					if (res == DialogResult.OK)
+					{
+						ListViewItem s = listViewUserKeys.Items[listViewUserKeys.Items.Count - 1];
+						s.Selected = true;
+					}
 
 					f.Dispose();
 					Main.waiterAndLauncher.Start();
@@ -1060,8 +1068,8 @@ namespace MivaDex.AIHotKey
 		bool justMini = false;
 
 		/// <summary>
-		/// justMini is never reset in the code shown, so after the first minimize every later
-		/// visibility change can show the helper again while its setting is on.
+		/// justMini is set only by a minimize, whose Close ends this window, so it needs no reset:
+		/// the next window starts with it false.
 		/// </summary>
 		private void FormMain_VisibleChanged(object sender, EventArgs e)
 		{
@@ -1082,8 +1090,8 @@ namespace MivaDex.AIHotKey
 		{
 			switch (m.Msg)
 			{
-				// Every WM_ACTIVATE returns without reaching base.WndProc, so the default
-				// activation handling never runs for this form.
+				// Only the minimize returns without reaching base.WndProc; every other
+				// WM_ACTIVATE gets the default activation handling.
 				case WM_ACTIVATE:
 					// A WParam of exactly InactiveMinimizedWParam is treated as the window being
 					// minimized; it sets justMini and turns the minimize into a Close so the
@@ -1092,8 +1100,9 @@ namespace MivaDex.AIHotKey
 					{
 						justMini = true;
 						Close();
+						return;
 					}
-					return;
+					break;
 
 
 				// Column widths and settings are saved first so they persist whether the result is

@@ -80,9 +80,11 @@ namespace MivaDex.AIHotKey
 				ThreadStart s = new ThreadStart(mainThreadLoop);
 				thread = new Thread(s);
 				thread.Name = "ThreadWaiterAndLauncher";
+				// The request is set before the thread starts, so its first pass cannot find the
+				// idle state and end.
+				mainThreadFlag = MainThreadFlags.DoWork;
 				thread.Start();
 				// ждём, когда поток заработает так, чтобы стоп нормально работал
-				mainThreadFlag = MainThreadFlags.DoWork;
 				// Returns only after the loop has completed a polling pass and set DoWork_maked,
 				// which is the state Stop checks.
 				while (mainThreadFlag != MainThreadFlags.DoWork_maked)
@@ -157,7 +159,9 @@ namespace MivaDex.AIHotKey
 					}
 
 					// подтверждение, что поток работает
-					if (mainThreadFlag == MainThreadFlags.DoWork | mainThreadFlag == MainThreadFlags.DoWork_maked)
+					// Only Start's request is answered, so a stop request set meanwhile is never
+					// overwritten.
+					if (mainThreadFlag == MainThreadFlags.DoWork)
 						mainThreadFlag = MainThreadFlags.DoWork_maked;
 
 
