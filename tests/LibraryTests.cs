@@ -38,6 +38,23 @@ namespace Tests
 			Assert.Equal(when, r.ReadDateTime());
 			Assert.True(r.ReadBool());
 			Assert.Equal(stream.Length, r.Position);
+
+			// A stream may hand over fewer bytes than asked in one Read.
+			StreamWork slow = StreamWork.Create(StreamWork.Versions.V20, new OneByteAtATime(stream.ToArray()));
+			slow.Seek(12);
+			Assert.Equal("Hi", slow.ReadString());
+			Assert.Null(slow.ReadMemoryStream());
+			Assert.Equal(when, slow.ReadDateTime());
+		}
+
+		private class OneByteAtATime : MemoryStream
+		{
+			public OneByteAtATime(byte[] bytes) : base(bytes) { }
+
+			public override int Read(byte[] buffer, int offset, int count)
+			{
+				return base.Read(buffer, offset, Math.Min(count, 1));
+			}
 		}
 
 		[Fact]
@@ -62,6 +79,9 @@ namespace Tests
 			xml.set("Flag", false);
 			xml.set("Count", (ulong)42);
 			xml.set("Amount", 1.5m);
+			// A section set again with a value of another type keeps the new one.
+			xml.set("Kind", "text");
+			xml.set("Kind", true);
 			MemoryStream stream = new MemoryStream();
 			Assert.Equal(tse.OK, xml.Save(stream));
 
@@ -72,6 +92,10 @@ namespace Tests
 			Assert.Equal(false, again.get("Flag", true));
 			Assert.Equal((ulong)42, again.get("Count", (ulong)0));
 			Assert.Equal(1.5m, again.get("Amount", 0m));
+			Assert.Equal(true, again.get("Kind", false));
+			// Sections never written read as defaults.
+			Assert.Equal((ulong)0, again.get("None", (ulong)0));
+			Assert.Equal(0m, again.get("Nothing", 1m));
 			Assert.Equal(new DateTime(55), again.get("When", DateTime.Now));
 			Assert.Throws<Exception>(() => again.get("Other", 1));
 		}
@@ -134,6 +158,39 @@ namespace Tests
 			finally
 			{
 				waiter.EndWait();
+			}
+		}
+
+		[Fact]
+		public void PanelHitHotKeyTellsOfNoKeysOncePerInterval()
+		{
+			using (Form form = new Form())
+			{
+				MelneZa.Universal.Controls.PanelHitHotKey panel = new MelneZa.Universal.Controls.PanelHitHotKey();
+				form.Controls.Add(panel);
+				int quiet = 0;
+				panel.WhenAnyNotPressedForAWhile += delegate { quiet++; };
+				form.Show();
+				panel.Start();
+				Assert.True(ProgramSetup.PumpUntil(delegate { return quiet > 0; }));
+				ProgramSetup.PumpUntil(delegate { return false; }, 600);
+				panel.Stop();
+				Assert.Equal(1, quiet);
+			}
+		}
+
+		[Fact]
+		public void LabelWithScrollBarDrawsOverItsParentsPictureFromAnyPlace()
+		{
+			using (Form form = new Form())
+			{
+				form.BackgroundImage = new System.Drawing.Bitmap(50, 50);
+				MelneZa.Universal.Controls.LabelWithScrollBar label = new MelneZa.Universal.Controls.LabelWithScrollBar();
+				label.Location = new System.Drawing.Point(-10, -10);
+				form.Controls.Add(label);
+				form.Show();
+				label.Lines = new string[] { "partly outside" };
+				Assert.NotNull(label.BackgroundImage);
 			}
 		}
 

@@ -34,11 +34,12 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Pumps this thread's window messages until the condition holds or ten seconds pass.
+		/// Pumps this thread's window messages until the condition holds or ten seconds (or the
+		/// given milliseconds) pass.
 		/// </summary>
-		public static bool PumpUntil(Func<bool> condition)
+		public static bool PumpUntil(Func<bool> condition, int milliseconds = 10000)
 		{
-			for (int i = 0; i < 500 && !condition(); i++)
+			for (int i = 0; i < milliseconds / 20 && !condition(); i++)
 			{
 				Application.DoEvents();
 				Thread.Sleep(20);

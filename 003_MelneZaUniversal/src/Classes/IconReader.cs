@@ -184,6 +184,8 @@ namespace MelneZa.Universal.Classes
             imgList.Images.Add(icon);
             System.Drawing.Image img = imgList.Images[0];
             icon.Dispose();
+            // FromHandle does not own the shell's handle, so it is freed here.
+            User32.DestroyIcon(shfi.hIcon);
             imgList.Dispose();
             return img;
         }

@@ -145,10 +145,9 @@ namespace MelneZa.Universal.Classes
 
         public void EndWait()
         {   
-            // The form belongs to the waiting thread, so it is closed there, before that thread
-            // is aborted.
-            frm.Invoke(new MethodInvoker(frm.Close));
-            frm.Dispose();
+            // The form belongs to the waiting thread, so it is closed and disposed there, before
+            // that thread is aborted.
+            frm.Invoke(new MethodInvoker(delegate { frm.Close(); frm.Dispose(); }));
 
             thread.Abort();
             thread = null;

@@ -10,13 +10,13 @@ namespace MelneZa.Universal.Classes
     public abstract class SetProcessWorkingSetSizeWinNT
     {
         [DllImport("Kernel32.dll")]
-        public static extern int SetProcessWorkingSetSize(IntPtr hProcess, long dwMinimumWorkingSetSize, long dwMaximumWorkingSetSize);
+        public static extern int SetProcessWorkingSetSize(IntPtr hProcess, IntPtr dwMinimumWorkingSetSize, IntPtr dwMaximumWorkingSetSize);
 
         public static void SetMinimumToCurrentProcess()
         {
             // Passing -1 for both the minimum and the maximum tells SetProcessWorkingSetSize to
             // remove as many pages as it can from the working set.
-            SetProcessWorkingSetSizeWinNT.SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+            SetProcessWorkingSetSizeWinNT.SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, (IntPtr)(-1), (IntPtr)(-1));
         }
     }
 }

@@ -226,11 +226,12 @@ namespace MelneZa.Universal.Controls
                 //нажаты"
                 this.CurrentTimeOfWaitingWithoutPressed += this.timer_DrawLabels.Interval;
 
-                if (this.WhenAnyNotPressedForAWhileWorker != null)
+                // Raised with null sender and args once each
+                // IntervalBetveenShotWhenAnyNotPressedForAWhile of empty ticks.
+                if (this.CurrentTimeOfWaitingWithoutPressed >= this.IntervalBetveenShotWhenAnyNotPressedForAWhile
+                    && this.WhenAnyNotPressedForAWhileWorker != null)
                 {
-                    // Raised on every empty tick with null sender and args;
-                    // CurrentTimeOfWaitingWithoutPressed and
-                    // IntervalBetveenShotWhenAnyNotPressedForAWhile are not consulted here.
+                    this.CurrentTimeOfWaitingWithoutPressed = 0;
                     this.WhenAnyNotPressedForAWhileWorker(null, null);
                 }
 

@@ -133,8 +133,10 @@ namespace MelneZa.Universal.Controls
 		{
 			while(width-1<x)	x-=width ;
 			while(height-1<y)	y-=height;
-			// Subtracting the image size until the coordinate fits wraps it around, so x 300 in a
-			// 256-wide image becomes 44 and the background tiles.
+			while(x<0)	x+=width ;
+			while(y<0)	y+=height;
+			// Subtracting or adding the image size until the coordinate fits wraps it around, so
+			// x 300 in a 256-wide image becomes 44, x -10 becomes 246, and the background tiles.
 			resx=x; resy=y;
 		}
 
@@ -147,29 +149,35 @@ namespace MelneZa.Universal.Controls
 				Graphics gr =Graphics.FromImage(newBitmap);				  // фон
 				Brush b=new SolidBrush(this.BackColor);
 				gr.FillRectangle(b,0,0,this.Width,this.Height);
+				b.Dispose();
+				if(this.BackgroundImage!=null) this.BackgroundImage.Dispose();
 				BackgroundImage=newBitmap;
 				gr.Dispose();
 			}		
 			//теперь будем рисовать
 			Graphics gr1=Graphics.FromImage(this.BackgroundImage);
 			int y=0;
+			Brush fore=new SolidBrush(this.ForeColor);
+			StringFormat format=new StringFormat(StringFormatFlags.FitBlackBox);
 			if(data!=null)
 			foreach (string s in data)
 			{
-				gr1.DrawString(s,this.Font,Brushes.Black,new RectangleF(0,y,this.Width,this.Height));
+				gr1.DrawString(s,this.Font,fore,new RectangleF(0,y,this.Width,this.Height));
 				// Each line is drawn at the running offset y, then y grows by that line's measured
 				// height at the control's width, so a line that wraps pushes the next one further
 				// down.
-				SizeF size=gr1.MeasureString(s,this.Font,this.Width,new StringFormat(StringFormatFlags.FitBlackBox));
+				SizeF size=gr1.MeasureString(s,this.Font,this.Width,format);
 				y+=(int)size.Height;
 				// Если высота строки 0, то отступаем на высоту обычной строки,
 				// чтобы пустая строка тоже занимала место
 				if(size.Height==0) 
 				{
-					SizeF size1=gr1.MeasureString("MAXIMUM HEIGHT",this.Font,this.Width,new StringFormat(StringFormatFlags.FitBlackBox));
+					SizeF size1=gr1.MeasureString("MAXIMUM HEIGHT",this.Font,this.Width,format);
 					y+=(int)size1.Height;
 				}
 			}
+			fore.Dispose();
+			format.Dispose();
 			gr1.Dispose();
 		}
 

@@ -79,7 +79,8 @@ namespace MelneZa.Universal.Classes.Private{
 
 		/// <summary>
 		/// An empty document is first initialised as a new root. The node gets one empty attribute
-		/// named MyType if it has none, and more than one attribute throws.
+		/// named MyType if it has none of that name, in place of a value of another type, and more
+		/// than one attribute throws.
 		/// </summary>
 		private bool NodeIsRightAndExists(string section, string MyType){
 			if(doc.InnerXml == ""){
@@ -88,7 +89,8 @@ namespace MelneZa.Universal.Classes.Private{
 
 			XmlNode nd = GetNode(section);
 
-			if(nd.Attributes.Count == 0){
+			if(nd.Attributes[MyType] == null){
+				nd.Attributes.RemoveAll();
 				XmlAttribute attr=doc.CreateAttribute(MyType);
 				attr.Value="";
 				nd.Attributes.Append(attr);
@@ -125,10 +127,11 @@ namespace MelneZa.Universal.Classes.Private{
 			XmlNode node = this.GetNode(section);
 			string val = node.Attributes[DataOfType.GetType().Name].Value;
 			switch(DataOfType.GetType().Name){
+				// A section never written reads as 0, as it reads as "" or false for the others.
 				case "UInt64":
-					return UInt64.Parse(val);
+					return val == "" ? (UInt64)0 : UInt64.Parse(val);
 				case "Decimal":
-					return Decimal.Parse(val);
+					return val == "" ? (Decimal)0 : Decimal.Parse(val);
 				case "String":
 					return val;
 				case "DateTime":

@@ -26,8 +26,11 @@ namespace MelneZa.Universal.Classes.Private{
 		public override uint ReadUint(){
 			byte[] buff = new byte[4];
 
-			// Reads at the current stream position and advances it by up to 4 bytes.
-			this.stream.Read(buff, 0, 4);
+			// Reads at the current stream position until 4 bytes have come or the stream ends, as
+			// a stream may hand over fewer bytes than asked in one Read.
+			for(int read = 0, n = 1; read < 4 && n > 0; read += n){
+				n = this.stream.Read(buff, read, 4 - read);
+			}
 
 			return (uint)((((uint)buff[0]))
 							 | (((uint)buff[1])<<8)
@@ -75,7 +78,9 @@ namespace MelneZa.Universal.Classes.Private{
 		public override ulong ReadUlong(){
 			byte[] buff = new byte[8];
 
-			this.stream.Read(buff, 0, 8);
+			for(int read = 0, n = 1; read < 8 && n > 0; read += n){
+				n = this.stream.Read(buff, read, 8 - read);
+			}
 
 			return (ulong)((((ulong)buff[0]))
 								| (((ulong)buff[1])<<8)
@@ -140,7 +145,9 @@ namespace MelneZa.Universal.Classes.Private{
 		public override ushort ReadUshort(){
 			byte[] buff = new byte[2];
 
-			this.stream.Read(buff, 0, 2);
+			for(int read = 0, n = 1; read < 2 && n > 0; read += n){
+				n = this.stream.Read(buff, read, 2 - read);
+			}
 
 			return (ushort)((((int)buff[0]))
 								| (((int)buff[1])<<8)
