@@ -228,11 +228,11 @@ namespace MelneZa.Universal.Controls
 
                 // Raised with null sender and args once each
                 // IntervalBetveenShotWhenAnyNotPressedForAWhile of empty ticks.
-                if (this.CurrentTimeOfWaitingWithoutPressed >= this.IntervalBetveenShotWhenAnyNotPressedForAWhile
-                    && this.WhenAnyNotPressedForAWhileWorker != null)
+                if (this.CurrentTimeOfWaitingWithoutPressed >= this.IntervalBetveenShotWhenAnyNotPressedForAWhile)
                 {
                     this.CurrentTimeOfWaitingWithoutPressed = 0;
-                    this.WhenAnyNotPressedForAWhileWorker(null, null);
+                    if (this.WhenAnyNotPressedForAWhileWorker != null)
+                        this.WhenAnyNotPressedForAWhileWorker(null, null);
                 }
 
 

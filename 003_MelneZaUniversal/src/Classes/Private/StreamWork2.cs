@@ -26,17 +26,24 @@ namespace MelneZa.Universal.Classes.Private{
 		public override uint ReadUint(){
 			byte[] buff = new byte[4];
 
-			// Reads at the current stream position until 4 bytes have come or the stream ends, as
-			// a stream may hand over fewer bytes than asked in one Read.
-			for(int read = 0, n = 1; read < 4 && n > 0; read += n){
-				n = this.stream.Read(buff, read, 4 - read);
-			}
+			// Reads at the current stream position and advances it by up to 4 bytes.
+			this.ReadFull(buff);
 
 			return (uint)((((uint)buff[0]))
 							 | (((uint)buff[1])<<8)
 							 | (((uint)buff[2])<<16)
 							 | (((uint)buff[3])<<24)
 						   );
+		}
+
+		/// <summary>
+		/// Fills buff from the current position until it is full or the stream ends, as a stream
+		/// may hand over fewer bytes than asked in one Read. Bytes past the end stay zero.
+		/// </summary>
+		private void ReadFull(byte[] buff){
+			for(int read = 0, n = 1; read < buff.Length && n > 0; read += n){
+				n = this.stream.Read(buff, read, buff.Length - read);
+			}
 		}
 
 		/// <summary>
@@ -78,9 +85,7 @@ namespace MelneZa.Universal.Classes.Private{
 		public override ulong ReadUlong(){
 			byte[] buff = new byte[8];
 
-			for(int read = 0, n = 1; read < 8 && n > 0; read += n){
-				n = this.stream.Read(buff, read, 8 - read);
-			}
+			this.ReadFull(buff);
 
 			return (ulong)((((ulong)buff[0]))
 								| (((ulong)buff[1])<<8)
@@ -145,9 +150,7 @@ namespace MelneZa.Universal.Classes.Private{
 		public override ushort ReadUshort(){
 			byte[] buff = new byte[2];
 
-			for(int read = 0, n = 1; read < 2 && n > 0; read += n){
-				n = this.stream.Read(buff, read, 2 - read);
-			}
+			this.ReadFull(buff);
 
 			return (ushort)((((int)buff[0]))
 								| (((int)buff[1])<<8)
