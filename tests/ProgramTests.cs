@@ -40,14 +40,14 @@ namespace Tests
 			key.DateTimeWhenCreated = new DateTime(2024, 1, 2, 3, 4, 5);
 			Main.settings.KeysListUser.Add(key);
 			Main.settings.FirstTimeLoaded = false;
-			Main.settings.WhatToDoVmestoFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.ExitApp;
+			Main.settings.WhatToDoInsteadOfFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.ExitApp;
 			Main.settings.ColumnInfosListUser = new ColumnInfosList(new ColumnInfo[] { new ColumnInfo(ColumnInfo.ColumnTypeEnum.HotKey, 77) });
 			Main.settingsFileManager.SaveSettings(Main.settings);
 
 			SettingsLast again;
 			new SettingsFileManager().LoadSettings(out again);
 			Assert.False(again.FirstTimeLoaded);
-			Assert.Equal((int)FormCloseOrMinimize.Results.ExitApp, again.WhatToDoVmestoFormCloseOrMinimize);
+			Assert.Equal((int)FormCloseOrMinimize.Results.ExitApp, again.WhatToDoInsteadOfFormCloseOrMinimize);
 			Assert.Equal(new int[] { 17, 75, 162 }, again.KeysListUser[0].PressedKeys);
 			Assert.Equal("/tmp/file.txt", again.KeysListUser[0].AnyFilePath);
 			Assert.Equal(key.DateTimeWhenCreated, again.KeysListUser[0].DateTimeWhenCreated);
@@ -251,7 +251,7 @@ namespace Tests
 			Main.settings.FormCloseOrMinimizeShowing = false;
 			Main.settings.FormWhereAppWhenMinimizeHelperShowing = false;
 
-			Main.settings.WhatToDoVmestoFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.Cancel;
+			Main.settings.WhatToDoInsteadOfFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.Cancel;
 			FormMainStarter.Go();
 			FormMain window = Main.LinkToFormMain;
 			// An activation that is no minimize gets the form's own handling (WM_ACTIVATE, WA_ACTIVE).
@@ -263,7 +263,7 @@ namespace Tests
 			Application.DoEvents();
 			Assert.True(Main.FormMainNowShowed && window.Visible);
 
-			Main.settings.WhatToDoVmestoFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.HideWindow;
+			Main.settings.WhatToDoInsteadOfFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.HideWindow;
 			window.Close();
 			Assert.True(ProgramSetup.PumpUntil(delegate { return !Main.FormMainNowShowed; }));
 			Assert.Null(Main.LinkToFormMain);

@@ -147,7 +147,7 @@ namespace MivaDex.AIHotKey
 			Result = choice;
 			if (checkBoxNeverShow.Checked)
 			{
-				Main.settings.WhatToDoVmestoFormCloseOrMinimize = (int)choice;
+				Main.settings.WhatToDoInsteadOfFormCloseOrMinimize = (int)choice;
 				Main.settings.FormCloseOrMinimizeShowing = false;
 				Main.settingsFileManager.SaveSettings(Main.settings);
 			}

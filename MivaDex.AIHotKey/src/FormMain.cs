@@ -553,16 +553,16 @@ namespace MivaDex.AIHotKey
 
 		internal void SaveUserColumnsState()
 		{
-			ColumnInfosList ttt = new ColumnInfosList();
+			ColumnInfosList columnInfos = new ColumnInfosList();
 
 			ColumnInfo columnState;
 			foreach (ColumnHeader c in listViewUserKeys.Columns)
 			{
 				columnState = new ColumnInfo(c);
-				ttt.Add(columnState);
+				columnInfos.Add(columnState);
 			}
 
-			Main.settings.ColumnInfosListUser = ttt;
+			Main.settings.ColumnInfosListUser = columnInfos;
 			// Сохраняем настройки
 			Main.settingsFileManager.SaveSettings(Main.settings);
 
@@ -571,16 +571,16 @@ namespace MivaDex.AIHotKey
 
 		internal void SaveSystemColumnsState()
 		{
-			ColumnInfosList ttt = new ColumnInfosList();
+			ColumnInfosList columnInfos = new ColumnInfosList();
 
 			ColumnInfo columnState;
 			foreach (ColumnHeader c in listViewSystemKeys.Columns)
 			{
 				columnState = new ColumnInfo(c);
-				ttt.Add(columnState);
+				columnInfos.Add(columnState);
 			}
 
-			Main.settings.ColumnInfosListSystem = ttt;
+			Main.settings.ColumnInfosListSystem = columnInfos;
 			// Сохраняем настройки
 			Main.settingsFileManager.SaveSettings(Main.settings);
 
@@ -1138,7 +1138,7 @@ namespace MivaDex.AIHotKey
 						f.Dispose();
 					}
 					else
-						res = (FormCloseOrMinimize.Results)Main.settings.WhatToDoVmestoFormCloseOrMinimize;
+						res = (FormCloseOrMinimize.Results)Main.settings.WhatToDoInsteadOfFormCloseOrMinimize;
 
 					// A result that is neither ExitApp nor HideWindow returns without calling
 					// base.WndProc, which leaves the window open.

@@ -919,19 +919,19 @@ namespace MivaDex.AIHotKey
 
 		private void panelHitHotKey1_WhenAnyKeysPressedTick(int[] hittedKeys)
 		{
-			OneHotKeyInfo[] sovpad;
+			OneHotKeyInfo[] matches;
 
 			// Runs on every tick while keys are held. It checks the partial combination against
 			// both the user and the system key lists, so the warning appears before the user lets
 			// go.
-			sovpad = WhichSovpadClass.WhichSovpad(Main.settings.KeysListUser, Main.settings.KeysListSystem, hittedKeys);
+			matches = WhichMatchClass.WhichMatch(Main.settings.KeysListUser, Main.settings.KeysListSystem, hittedKeys);
 			// With no match the earlier list is left as it is. It is cleared only when
 			// WhenAnyNotPressedForAWhile fires.
-			if (sovpad.Length > 0)
+			if (matches.Length > 0)
 			{
 				groupBoxArleadyExistedHotKeys.Visible = true;
 				KeysRamList keysRamList = new KeysRamList();
-				foreach (OneHotKeyInfo ohki in sovpad) keysRamList.Add(ohki);
+				foreach (OneHotKeyInfo ohki in matches) keysRamList.Add(ohki);
 				ColumnInfo[] columns = new ColumnInfo[] {
 					new ColumnInfo(ColumnInfo.ColumnTypeEnum.DisplayName, 100),
 					new ColumnInfo(ColumnInfo.ColumnTypeEnum.HotKey, 100),

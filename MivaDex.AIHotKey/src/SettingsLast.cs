@@ -21,7 +21,7 @@ namespace MivaDex.AIHotKey
 		/// <summary>
 		/// A FormCloseOrMinimize.Results value, used while FormCloseOrMinimizeShowing is false.
 		/// </summary>
-		public int WhatToDoVmestoFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.HideWindow;
+		public int WhatToDoInsteadOfFormCloseOrMinimize = (int)FormCloseOrMinimize.Results.HideWindow;
 		public KeysRamList KeysListUser = new KeysRamList();
 		public KeysRamList KeysListSystem = new KeysRamList();
 		public ColumnInfosList ColumnInfosListUser = new ColumnInfosList(new ColumnInfo[] {
@@ -71,7 +71,7 @@ namespace MivaDex.AIHotKey
 			s.WriteBool(QuickIntroArleadyShowedAtStartup);
 			s.WriteBool(FormCloseOrMinimizeShowing);
 			s.WriteBool(FormWhereAppWhenMinimizeHelperShowing);
-			s.WriteInt(WhatToDoVmestoFormCloseOrMinimize);
+			s.WriteInt(WhatToDoInsteadOfFormCloseOrMinimize);
 			KeysListUser.WriteToStream(stream);
 			KeysListSystem.WriteToStream(stream);
 			ColumnInfosListUser.WriteToStream(stream);
@@ -89,7 +89,7 @@ namespace MivaDex.AIHotKey
 			QuickIntroArleadyShowedAtStartup = s.ReadBool();
 			FormCloseOrMinimizeShowing = s.ReadBool();
 			FormWhereAppWhenMinimizeHelperShowing = s.ReadBool();
-			WhatToDoVmestoFormCloseOrMinimize = s.ReadInt();
+			WhatToDoInsteadOfFormCloseOrMinimize = s.ReadInt();
 			KeysListUser.ReadFromStream(stream);
 			KeysListSystem.ReadFromStream(stream);
 			ColumnInfosListUser.ReadFromStream(stream);

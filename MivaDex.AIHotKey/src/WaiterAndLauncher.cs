@@ -31,7 +31,7 @@ namespace MivaDex.AIHotKey
 		private KeysRamList keysListSystem;
 		private Thread thread;
 		private WhatToDoWhenShottedDelegate whatToDoWhenShotted;
-		public delegate void WhatToDoWhenShottedDelegate(OneHotKeyInfo[] sovpad);
+		public delegate void WhatToDoWhenShottedDelegate(OneHotKeyInfo[] matches);
 		public event WhatToDoWhenShottedDelegate WhatToDoWhenShotted
 		{
 			// Synchronized locks the instance, so concurrent adds and removes do not lose
@@ -133,11 +133,11 @@ namespace MivaDex.AIHotKey
 						if (notShowedAtLast == false)
 						{
 							// нажата клавиша, совпадения ищутся один раз до её отпускания
-							OneHotKeyInfo[] olk = WhichSovpadClass.WhichSovpad(keysListUser, keysListSystem, result);
-							if (olk.Length > 0)
+							OneHotKeyInfo[] matches = WhichMatchClass.WhichMatch(keysListUser, keysListSystem, result);
+							if (matches.Length > 0)
 							{
 								if (whatToDoWhenShotted != null)
-									whatToDoWhenShotted(olk);
+									whatToDoWhenShotted(matches);
 								notShowedAtLast = true;
 							}
 							MilliSecondsOfNoneKeyPressed = 0;

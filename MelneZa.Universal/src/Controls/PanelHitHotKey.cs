@@ -190,8 +190,7 @@ namespace MelneZa.Universal.Controls
 			//высчитываем число нажатых клавиш(или ваше число!)
 			ArrayList pressedKeys = new ArrayList(whichKeysPressed);
 
-            // This local hides the hotKeyHitted field; only WhatToDoWhenHitted sets the field.
-            bool hotKeyHitted = false;
+            bool holdTimeReached = false;
 
             //высчитываем то, что кнопки были нажаты!
             if (pressedKeys.Count > 0)
@@ -216,7 +215,7 @@ namespace MelneZa.Universal.Controls
                 {
                     // With the timer's default 100 ms interval and HowManyWait of 4000, this fires
                     // on the 40th consecutive tick with keys down.
-                    hotKeyHitted = true;
+                    holdTimeReached = true;
                     CurrentTimeOfWaiting = 0;
                 }
             }
@@ -243,7 +242,7 @@ namespace MelneZa.Universal.Controls
 
 
             //Отображаем клавиши на форме
-            string label_tretja_text = "";
+            string pressedCodesText = "";
             // Builds a "k1 + k2 + k3" string of raw key codes with no trailing separator; an empty
             // list gives an empty string.
             for (int i = 0; i < pressedKeys.Count; i++)
@@ -251,22 +250,22 @@ namespace MelneZa.Universal.Controls
 				int k = (int)pressedKeys[i];
 				if (i != pressedKeys.Count-1)
 				{
-					label_tretja_text += k.ToString() + " + ";
+					pressedCodesText += k.ToString() + " + ";
 				}
 				else
 				{
-					label_tretja_text += k.ToString();
+					pressedCodesText += k.ToString();
 				}
 			}
 
 			// label1 stays hidden unless DoDebug makes it visible.
-			this.label1.Text = label_tretja_text;
+			this.label1.Text = pressedCodesText;
 			
 			//Выполняем раз за интервал нужно! то есть за this.timer_DrawLabels.Interval
 			DrawKeysPressedInfo(pressedKeys);
 
 			//!!!Когда готовы, то
-			if (hotKeyHitted)
+			if (holdTimeReached)
 			{
 				// The timer is stopped before the handler runs so the event fires once; a caller
 				// must call Start again to watch for another combination.

@@ -5,16 +5,16 @@ using System.Windows.Forms;
 namespace MivaDex.AIHotKey
 {
 	/// <summary>
-	/// Summary description for WhichSovpadClass.
+	/// Summary description for WhichMatchClass.
 	/// </summary>
-	abstract class WhichSovpadClass
+	abstract class WhichMatchClass
 	{		
 		/// <summary>
 		/// This returns every binding whose key array equals the one pressed now. User bindings
 		/// come first, then system ones. The result is empty when nothing matches, and duplicate
 		/// combinations all appear.
 		/// </summary>
-		public static OneHotKeyInfo[] WhichSovpad(KeysRamList keysListUser, KeysRamList keysListSystem, int[] pressedNow)
+		public static OneHotKeyInfo[] WhichMatch(KeysRamList keysListUser, KeysRamList keysListSystem, int[] pressedNow)
 		{
 			ArrayList result = new ArrayList();
 			foreach (OneHotKeyInfo one in keysListUser)
