@@ -775,9 +775,9 @@ namespace MivaDex.AIHotKey
 					f.wizardPage3.SubTitle = Main.loc.Gets(Main.loc.z84);
 					f.labelWithScrollBar2.Lines = Main.loc.Getl(Main.loc.z85);
 					f.labelWithScrollBar10.Lines = Main.loc.Getl(Main.loc.z86);
-					// WindowStyle is stored as a number and cast to ProcessWindowStyle; a value
-					// outside these four cases leaves every window-style radio button unchecked.
-					switch ((ProcessWindowStyle)newKey.WindowStyle)
+					// A WindowStyle outside these four cases leaves every window-style radio button
+					// unchecked.
+					switch (newKey.WindowStyle)
 					{
 						case ProcessWindowStyle.Normal: f.radioButton4.Checked = true; break;
 						case ProcessWindowStyle.Minimized: f.radioButton5.Checked = true; break;

@@ -7,7 +7,6 @@ namespace MivaDex.AIHotKey
 	using System;
 	using System.Windows.Forms;
 	using System.Runtime.InteropServices;
-	using System.Collections;
 	public abstract class SomeWinApi
 	{
 
@@ -31,26 +30,18 @@ namespace MivaDex.AIHotKey
 			// Main.formRun's level and moving by GW_HWNDNEXT (2). Returns the first visible window
 			// with no GW_OWNER (4), or IntPtr.Zero if there is none.
 			IntPtr getValue = IntPtr.Zero;
-			ArrayList list = new ArrayList();
 			// получение верхнего окна
 			for (IntPtr i=GetWindow(Main.formRun.Handle,0) ; i != IntPtr.Zero ; i=GetWindow(i,2))
 			{
-				// The & operator evaluates all three tests for each window. Every match is listed,
-				// but only the first one is returned.
+				// The & operator evaluates all three tests for each window. Only the first match is
+				// returned.
 				if (i != IntPtr.Zero &  IsWindowVisible(i) &  GetWindow(i, 4) == IntPtr.Zero)
 				{
 					// только видимые окна без владельца
-					list.Add(i.ToString());
 					if (getValue == IntPtr.Zero)
 						getValue = i;
 				}
 
-			}
-			string texting = "";
-			foreach (object obj in list)
-			{
-				string str = (string)obj;
-				texting = texting + "\n" + str;
 			}
 			return getValue;
 		}

@@ -208,7 +208,7 @@ namespace MivaDex.AIHotKey
 			{
 				// For example, LocalAppDataPath "D:\Tool" gives "D:\Tool\aihotkey.chm". This works
 				// only because the relative part starts with a backslash.
-				return LocalAppDataPath + HelpTopicsRelativePath;;
+				return LocalAppDataPath + HelpTopicsRelativePath;
 			}
 		}
 		public static string HelpTopicsRelativePath = @"\aihotkey.chm";

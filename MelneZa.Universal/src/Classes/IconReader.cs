@@ -82,7 +82,6 @@ namespace MelneZa.Universal.Classes
             if (shfi.hIcon != IntPtr.Zero)
             {
                 
-                System.Drawing.Icon Icon1 = System.Drawing.Icon.FromHandle(shfi.hIcon);
                 System.Drawing.Icon icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(shfi.hIcon).Clone();
                 User32.DestroyIcon(shfi.hIcon);
                 return icon;

@@ -159,7 +159,7 @@ namespace MelneZa.Universal.Classes
 			}
 
 		
-			return resultKeys; ;
+			return resultKeys;
 		}
 
 		/// <summary>

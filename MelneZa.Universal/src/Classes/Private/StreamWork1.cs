@@ -420,8 +420,7 @@ namespace MelneZa.Universal.Classes.Private
             uint count = StreamWork1.Read_uint(ref stream);
             for (int i = 0; i < count; i++)
             {
-                String itemrr = StreamWork1.Read_string(ref stream);
-                result.Add(itemrr);
+                result.Add(StreamWork1.Read_string(ref stream));
             }
             return result;
         }

@@ -169,7 +169,7 @@ namespace MelneZa.Universal.Classes.Private{
 				byte b = 0;
 				while(value.Position < value.Length){
 					b = (byte)value.ReadByte();
-					this.stream.WriteByte((byte)b);
+					this.stream.WriteByte(b);
 				}
 				value.Position = readPos;
 				return;
@@ -219,10 +219,10 @@ namespace MelneZa.Universal.Classes.Private{
 		}
 
 		/// <summary>
-		/// The 0 origin means SeekOrigin.Begin, so seekTo is an absolute offset.
+		/// seekTo is an absolute offset from the start of the stream.
 		/// </summary>
 		public override void Seek(long seekTo){
-			this.stream.Seek(seekTo, 0);
+			this.stream.Seek(seekTo, SeekOrigin.Begin);
 		}
 
 		public override long Position{
